@@ -51,10 +51,7 @@ namespace PMS.Client.DoorLock.BT
                         // int.Parse throws on a null or non-numeric card_no. The catch below then
                         // logs the error and returns null, as if no card exists.
                         record.CardId = int.Parse(reader["card_no"].ToString());
-                        // The read uses the column sub_card_no, while the insert and max queries
-                        // use subcard_no. Both names must exist in the schema for the record to
-                        // round-trip.
-                        record.SubCardId = int.Parse(reader["sub_card_no"].ToString());
+                        record.SubCardId = int.Parse(reader["subcard_no"].ToString());
                     }
 
                     con.Close();
@@ -92,7 +89,7 @@ namespace PMS.Client.DoorLock.BT
                         record.RegisterId = reader["guest_memo"].ToString();
                         record.GuestName = reader["emp_name"].ToString();
                         record.CardId = int.Parse(reader["card_no"].ToString());
-                        record.SubCardId = int.Parse(reader["sub_card_no"].ToString());
+                        record.SubCardId = int.Parse(reader["subcard_no"].ToString());
                     }
 
                     con.Close();
