@@ -47,7 +47,7 @@ namespace PMS.Client.DoorLock.Locstar
             string cOperator = "";
             DateTime checkIn = new DateTime();
             DateTime checkOut = new DateTime();
-            int iRet = LocstarRF3DoorLockDllImpl.ReadCard(ref cRoomNo, ref cHolder, ref cOperator, ref checkIn, ref checkOut);
+            int iRet = LocstarRF3DoorLockDllImpl.ReadCard(ref cRoomNo, ref cHolder, ref cOperator, out checkIn, out checkOut);
             if (iRet != 0)
             {
                 ShowReturnInfoDlg(iRet);
@@ -145,7 +145,7 @@ namespace PMS.Client.DoorLock.Locstar
 
         [DllImport("ICDLL.dll")]
         public static extern int ReadCard(ref string cRoomno, ref string cHolder,
-        ref string cOperator, ref DateTime checkIn, ref DateTime checkOut);
+        ref string cOperator, out DateTime checkIn, out DateTime checkOut);
 
         [DllImport("ICDLL.dll")]
         public static extern int CancelCard(string cOperator);
