@@ -148,9 +148,10 @@ namespace PMS.Client.DoorLock.Locstar
         /// </summary>
         private long GetCardNo(string cData)
         {
-            // Takes the first 19 characters and prefixes "1", so leading zeros survive as digits,
-            // giving a 20-digit string. Input shorter than 19 characters makes Substring throw.
-            string str = 1 + cData.Substring(0, 19);
+            // Takes the first 18 characters and prefixes "1", so leading zeros survive as digits,
+            // giving a 19-digit string that fits in a long (20 digits would not). Input shorter
+            // than 18 characters makes Substring throw.
+            string str = 1 + cData.Substring(0, 18);
             return long.Parse(str);
         }
 
