@@ -20,9 +20,9 @@ int Read_Guest_Card(int readerType, int cardType, int port, int sector, int bloc
     char data[512], written[16];
     int n = 0;
     if (!card_load(CARD, data, sizeof data)
-        || sscanf(data, "%d %d %d %d %d %15s %n", lockNo, startSuite, endSuite, cardId, subCardId, written, &n) < 6)
+        || sscanf(data, "%d %d %d %d %d %15s%n", lockNo, startSuite, endSuite, cardId, subCardId, written, &n) < 6)
         return 255;
-    if (strcmp(data + n, hotelPwd) != 0)
+    if (strcmp(data + n + 1, hotelPwd) != 0)
         return 10;
     strcpy(time, written);
     return 0;
