@@ -126,20 +126,38 @@ namespace PMS.Client.DoorLock.Tests
 
             BTSettingManager.GetInstance().StoreSetting(new BTSetting { HotelId = "8", HotelPwd = "654321" });
             BTDoorLock otherHotel = new BTDoorLock();
-            Assert.Equal("卡地址错误", Dialogs.Answer(() => Assert.False(otherHotel.ReadCard(out readNo))));
+            Assert.Equal("酒店号码或酒店密码错误", Dialogs.Answer(() => Assert.False(otherHotel.ReadCard(out readNo))));
         }
 
         [Fact]
-        public void IssueCardWithoutTablesStillWritesTheCardWithTheFallbackNumbers()
+        public void IssueCardWritesNoCardWhenTheCardLookupsFail()
+        {
+            BTDoorLock doorLock = NewDoorLock();
+            File.Delete("btLock56.db");
+            File.Delete("btLock56.card");
+            long cardNo;
+
+            // No tables: the card record lookup fails. No btRoom: the max card query fails.
+            Assert.ThrowsAny<Exception>(() => doorLock.IssueCard(null, "1", "5", "501", "Guest", CheckIn, CheckIn, CheckOut, CheckOut, out cardNo));
+            Query(File.ReadAllText("btLock56.sql") + "DROP TABLE btRoom;");
+            Assert.ThrowsAny<Exception>(() => doorLock.IssueCard(null, "1", "5", "501", "Guest", CheckIn, CheckIn, CheckOut, CheckOut, out cardNo));
+
+            Assert.Equal("操作不成功", Dialogs.Answer(() => Assert.False(doorLock.ReadCard(out cardNo))));
+        }
+
+        [Fact]
+        public void IssueCardFailsAndKeepsNoPartOfARecordThatCannotBeWritten()
         {
             File.Delete("btLock56.db");
-            long cardNo, readNo;
+            // A room that takes one guest: the second card's guest count breaks the constraint.
+            Query(File.ReadAllText("btLock56.sql").Replace("guest_count INT", "guest_count INT CHECK (guest_count <= 1)") + "INSERT INTO btRoom VALUES ('0501', 501, 0);");
+            BTDoorLock doorLock = NewDoorLock();
+            long cardNo;
 
-            // The failed lookups give card id 1 and sub card 0, and the failed insert is only logged.
-            Assert.True(NewDoorLock().IssueCard(null, "1", "5", "501", "Guest", CheckIn, CheckIn, CheckOut, CheckOut, out cardNo));
-            Assert.Equal(50100100, cardNo);
-            Assert.True(NewDoorLock().ReadCard(out readNo));
-            Assert.Equal(cardNo, readNo);
+            Assert.True(doorLock.IssueCard("R1", "1", "5", "501", "Guest", CheckIn, CheckIn, CheckOut, CheckOut, out cardNo));
+            Assert.ThrowsAny<Exception>(() => doorLock.IssueCard("R1", "1", "5", "501", "Guest", CheckIn, CheckIn, CheckOut, CheckOut, out cardNo));
+
+            Assert.Equal("1", Query("SELECT count(*) FROM btCard"));
         }
     }
 }

@@ -85,7 +85,7 @@ namespace PMS.Client.DoorLock.BT
                 record.CardId = cardId;
                 record.SubCardId = subCardId;
                 // The database record is written only after the card write succeeds. A failure in
-                // the database is only logged, so the method still returns true.
+                // the database throws out of IssueCard, so it never returns true without a record.
                 CardRecordManager.CreateRemoteCardRecord(record);
 
                 return true;
@@ -99,9 +99,8 @@ namespace PMS.Client.DoorLock.BT
 
         public bool ReadCard(out long cardNo)
         {
-            // Unlike IssueCard, the password is not trimmed here. Stray spaces in the setting can
-            // make reading fail where writing succeeds.
-            StringBuilder hotelPwd = new StringBuilder(setting.HotelPwd);
+            // Trimmed as in IssueCard, so a card reads with the password it was written with.
+            StringBuilder hotelPwd = new StringBuilder(setting.HotelPwd.Trim());
             int lockNo, startSuite, endSuite, cardId, subCardId;
             StringBuilder time = new StringBuilder();
 
@@ -159,8 +158,8 @@ namespace PMS.Client.DoorLock.BT
                     str = "该串口已打开";
                     break;
 
-                case 10:  // "卡地址错误"
-                    str = "卡地址错误";
+                case 10:  //酒店号码或酒店密码错误
+                    str = "酒店号码或酒店密码错误";
                     break;
                 case 11:  //卡密码错误
                     str = "卡密码错误";
@@ -210,8 +209,7 @@ namespace PMS.Client.DoorLock.BT
             }
             else
             {
-                // The max is found per registration and lock. With -1 for "none", this yields 0,
-                // or 1 when the query failed.
+                // The max is found per registration and lock. With -1 for "none", this yields 0.
                 return (CardRecordManager.GetRemoteMaxSubCardId(registerId,lockNo))+1;
             }
         }

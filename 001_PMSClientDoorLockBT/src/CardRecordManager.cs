@@ -49,7 +49,7 @@ namespace PMS.Client.DoorLock.BT
                         record.RegisterId = reader["guest_memo"].ToString();
                         record.GuestName = reader["emp_name"].ToString();
                         // int.Parse throws on a null or non-numeric card_no. The catch below then
-                        // logs the error and returns null, as if no card exists.
+                        // logs the error and passes it on.
                         record.CardId = int.Parse(reader["card_no"].ToString());
                         record.SubCardId = int.Parse(reader["subcard_no"].ToString());
                     }
@@ -58,9 +58,10 @@ namespace PMS.Client.DoorLock.BT
                 }
                 catch (Exception ex)
                 {
-                    // Every database error is logged and swallowed. The caller gets null and
-                    // cannot tell a failure from "not found".
+                    // Every database error is logged and passed on, so the caller never takes a
+                    // failure for "not found".
                     logger.Error("", ex);
+                    throw;
                 }
                 finally
                 {
@@ -97,6 +98,7 @@ namespace PMS.Client.DoorLock.BT
                 catch (Exception ex)
                 {
                     logger.Error("", ex);
+                    throw;
                 }
                 finally
                 {
@@ -107,8 +109,8 @@ namespace PMS.Client.DoorLock.BT
                 }
             }
 
-            // Null means no matching row or a failed query. GetCardId and GetSubCardId both treat
-            // null as a first card for a new guest.
+            // Null means no matching row. GetCardId and GetSubCardId both treat null as a first
+            // card for a new guest.
             return record;
         }
 
@@ -126,6 +128,7 @@ namespace PMS.Client.DoorLock.BT
                     con.ConnectionString = connectionStringMdb;
                     con.Open();
                     OleDbCommand cmd = con.CreateCommand();
+                    cmd.Transaction = con.BeginTransaction();
                     // The room code is looked up first so that the card row links to the room
                     // through room_code. The max queries join on that column.
                     cmd.CommandText = string.Format("Select room_code from btRoom where lock_no={0}", cardRecord.LockNo);
@@ -161,15 +164,16 @@ namespace PMS.Client.DoorLock.BT
                     // gives a count of 3, on the assumption that sub cards were issued from 0 with
                     // no gaps.
                     cmd.ExecuteNonQuery();
+                    cmd.Transaction.Commit();
 
                     con.Close();
                 }
                 catch (Exception ex)
                 {
-                    // The insert and the update are not in one transaction. A failure between them
-                    // leaves the card row without the updated guest count, and the caller still
-                    // sees success.
+                    // The insert and the update are one transaction, which closing the connection
+                    // uncommitted rolls back; the error goes on to the caller.
                     logger.Error("", ex);
+                    throw;
                 }
                 finally
                 {
@@ -188,6 +192,7 @@ namespace PMS.Client.DoorLock.BT
                     con.ConnectionString = connectionStringSql;
                     con.Open();
                     SqlCommand cmd = con.CreateCommand();
+                    cmd.Transaction = con.BeginTransaction();
                     cmd.CommandText = string.Format("Select room_code from btRoom where lock_no={0}", cardRecord.LockNo);
                     SqlDataReader reader = cmd.ExecuteReader();
 
@@ -212,12 +217,14 @@ namespace PMS.Client.DoorLock.BT
                     //修改房门的住客人数
                     cmd.CommandText = string.Format("Update btRoom set guest_count={0} where lock_no={1}", cardRecord.SubCardId + 1, cardRecord.LockNo);
                     cmd.ExecuteNonQuery();
+                    cmd.Transaction.Commit();
 
                     con.Close();
                 }
                 catch (Exception ex)
                 {
                     logger.Error("", ex);
+                    throw;
                 }
                 finally
                 {
@@ -234,9 +241,9 @@ namespace PMS.Client.DoorLock.BT
         /// </summary>
         public static int GetRemoteMaxCardId(int lockNo)
         {
-            // The result is 0 if the read yields no row or the query throws, and -1 when MAX
-            // returns NULL because the lock has no cards. The caller adds 1, so a lock with no
-            // cards gets card 0, and a failed query gets card 1.
+            // The result is 0 if the read yields no row, and -1 when MAX returns NULL because the
+            // lock has no cards. The caller adds 1, so a lock with no cards gets card 0. A failed
+            // query throws.
             int max = 0;
 
             if (setting.IsUseMdb)
@@ -269,6 +276,7 @@ namespace PMS.Client.DoorLock.BT
                 catch (Exception ex)
                 {
                     logger.Error("", ex);
+                    throw;
                 }
                 finally
                 {
@@ -306,6 +314,7 @@ namespace PMS.Client.DoorLock.BT
                 catch (Exception ex)
                 {
                     logger.Error("", ex);
+                    throw;
                 }
                 finally
                 {
@@ -324,8 +333,8 @@ namespace PMS.Client.DoorLock.BT
         /// </summary>
         public static int GetRemoteMaxSubCardId(string registerId, int lockNo)
         {
-            // As with GetRemoteMaxCardId, -1 means no sub cards yet and 0 means the query failed
-            // or returned no row.
+            // As with GetRemoteMaxCardId, -1 means no sub cards yet and 0 means the query returned
+            // no row.
             int max = 0;
 
             if (setting.IsUseMdb)
@@ -357,6 +366,7 @@ namespace PMS.Client.DoorLock.BT
                 catch (Exception ex)
                 {
                     logger.Error("", ex);
+                    throw;
                 }
                 finally
                 {
@@ -395,6 +405,7 @@ namespace PMS.Client.DoorLock.BT
                 catch (Exception ex)
                 {
                     logger.Error("", ex);
+                    throw;
                 }
                 finally
                 {

@@ -31,12 +31,36 @@ namespace DbStandIn
         {
             connection.Close();
         }
+
+        public Transaction BeginTransaction()
+        {
+            return new Transaction(connection.BeginTransaction());
+        }
+    }
+
+    /// <summary>
+    /// A transaction left uncommitted is rolled back when its connection closes.
+    /// </summary>
+    public class Transaction
+    {
+        internal readonly SqliteTransaction transaction;
+
+        internal Transaction(SqliteTransaction transaction)
+        {
+            this.transaction = transaction;
+        }
+
+        public void Commit()
+        {
+            transaction.Commit();
+        }
     }
 
     public abstract class Command
     {
         internal readonly SqliteCommand command;
         private readonly ParameterCollection parameters;
+        private Transaction transaction;
 
         internal Command(SqliteConnection connection, bool byName)
         {
@@ -47,6 +71,16 @@ namespace DbStandIn
         public string CommandText
         {
             set { command.CommandText = value; }
+        }
+
+        public Transaction Transaction
+        {
+            get { return transaction; }
+            set
+            {
+                transaction = value;
+                command.Transaction = value.transaction;
+            }
         }
 
         public ParameterCollection Parameters
