@@ -142,7 +142,9 @@ namespace PMS.Client.DoorLock.Tests
             Query(File.ReadAllText("btLock56.sql") + "DROP TABLE btRoom;");
             Assert.ThrowsAny<Exception>(() => doorLock.IssueCard(null, "1", "5", "501", "Guest", CheckIn, CheckIn, CheckOut, CheckOut, out cardNo));
 
-            Assert.Equal("操作不成功", Dialogs.Answer(() => Assert.False(doorLock.ReadCard(out cardNo))));
+            // Read before any settings are saved: the defaults, and no card.
+            File.Delete("doorlock_bt_setting.xml");
+            Assert.Equal("操作不成功", Dialogs.Answer(() => Assert.False(new BTDoorLock().ReadCard(out cardNo))));
         }
 
         [Fact]

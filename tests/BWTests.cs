@@ -66,6 +66,23 @@ namespace PMS.Client.DoorLock.Tests
         }
 
         [Fact]
+        public void ANewSettingIssuesCardZeroInSixHexDigits()
+        {
+            File.Delete("doorlock_bw_setting.xml");
+            BWDoorLock doorLock = new BWDoorLock();
+            long cardNo, readNo;
+
+            Assert.True(doorLock.Init());
+            Assert.True(doorLock.IssueCard(null, "1", "8", "0801", "Guest", Stay, Stay, Stay, Stay, out cardNo));
+            Assert.Equal(0, cardNo);
+
+            doorLock = NewDoorLock(0, 0);
+            Assert.True(doorLock.IssueCard(null, "1", "8", "0801", "Guest", Stay, Stay, Stay, Stay, out cardNo));
+            Assert.True(doorLock.ReadCard(out readNo));
+            Assert.Equal(0, readNo);
+        }
+
+        [Fact]
         public void CardCounterWrapsBackToTheFirstSixDigitNumber()
         {
             long cardNo;

@@ -66,6 +66,19 @@ namespace PMS.Client.DoorLock.Tests
         }
 
         [Fact]
+        public void SessionAndIssueCardWorkBeforeAnySettingsAreSaved()
+        {
+            File.Delete("doorlock_elite_ic_setting.xml");
+            EliteICDoorLock doorLock = new EliteICDoorLock();
+            long cardNo;
+
+            Assert.True(doorLock.Init());
+            Assert.True(doorLock.IssueCard(null, "1", "8", "080512", "Guest", Stay, Stay, Stay, Stay, out cardNo));
+            Assert.Equal(1080512, cardNo);
+            Assert.True(doorLock.EndSession());
+        }
+
+        [Fact]
         public void SerialWrapsToZero()
         {
             long cardNo;

@@ -47,6 +47,18 @@ namespace PMS.Client.DoorLock.Tests
         }
 
         [Fact]
+        public void IssueCardAndReadCardWorkBeforeAnySettingsAreSaved()
+        {
+            File.Delete("doorlock_jsc_setting.xml");
+            JSCDoorLock doorLock = new JSCDoorLock();
+            long cardNo, readNo;
+
+            Assert.True(doorLock.IssueCard(null, "1", "8", "801", "Guest", Stay, Stay, Stay.AddDays(2), Stay.AddDays(2), out cardNo));
+            Assert.True(doorLock.ReadCard(out readNo));
+            Assert.Equal(cardNo, readNo);
+        }
+
+        [Fact]
         public void ReadCardWithoutACardShowsNoCard()
         {
             JSCDoorLock doorLock = NewDoorLock();

@@ -12,6 +12,11 @@ namespace PMS.Client.DoorLock.BT
         {
             //读取配置
             setting = BTSettingManager.GetInstance().LoadSetting();
+            // A missing settings file gives a default BTSetting, as in the settings dialog.
+            if (setting == null)
+            {
+                setting = new BTSetting();
+            }
         }
 
         #region IDoorLock接口方法

@@ -426,6 +426,10 @@ namespace PMS.Client.DoorLock.BT
         static CardRecordManager()
         {
             setting = BTSettingManager.GetInstance().LoadSetting();
+            if (setting == null)
+            {
+                setting = new BTSetting();
+            }
 
             // Uses SQL authentication with the configured user and password. An empty IP leaves
             // Data Source blank, so the Access branch must be chosen whenever there is no server.

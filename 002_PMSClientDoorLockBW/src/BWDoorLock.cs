@@ -9,9 +9,12 @@ namespace PMS.Client.DoorLock.BW {
         private BWSetting setting;
 
         public BWDoorLock() {
-            // LoadSetting may return null here, unlike in the settings form, which falls back to a
-            // new BWSetting.
+            // A missing settings file gives a default BWSetting, as in the settings form.
             this.setting = BWSettingManager.GetInstance().LoadSetting();
+
+            if (this.setting == null) {
+                this.setting = new BWSetting();
+            }
         }
 
         #region IDoorLock 成员
@@ -116,8 +119,7 @@ namespace PMS.Client.DoorLock.BW {
         }
 
         private String GetCardNo() {
-            // On a first run CurrentCardNo is 0 and this hex string is "0", one digit instead of
-            // six.
+            // On a first run CurrentCardNo is 0, padded like every number to six hex digits.
             int oldValue = setting.CurrentCardNo;
             // Advances the counter and wraps modulo 15728624, then lifts any result below 1048576
             // (0x100000) by 1048576, so stored values stay in 0x100000..0xFFFFEF and always print
@@ -131,7 +133,7 @@ namespace PMS.Client.DoorLock.BW {
             BWSettingManager.GetInstance().StoreSetting(setting);
             // Returns the value held before the increment, so the card gets the old number while
             // the next one is already saved.
-            return Convert.ToString(oldValue, 16);
+            return Convert.ToString(oldValue, 16).PadLeft(6, '0');
         }
 
         #endregion

@@ -13,7 +13,7 @@ namespace PMS.Client.DoorLock.BW {
 		/// </summary>
         private int port;
 
-        private String ictypeName;
+        private String ictypeName = "";
 
         private String password;
 
@@ -40,7 +40,7 @@ namespace PMS.Client.DoorLock.BW {
 
         /// <summary>
         /// Maps the lock model name to the card type code passed to the native calls; an unknown
-        /// name gives 0 and a null name throws. BW804TEMIC and BW504 share code 10.
+        /// or empty name, as in a new setting, gives 0. BW804TEMIC and BW504 share code 10.
         /// </summary>
         public int Ictype {
             get {

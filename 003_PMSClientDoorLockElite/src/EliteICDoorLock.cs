@@ -22,7 +22,12 @@ namespace PMS.Client.DoorLock.Elite
 		/// </summary>
 		public EliteICDoorLock()
 		{
+			// As in the settings form, a missing settings file gives the defaults.
 			setting = EliteICSettingManager.GetInstance().LoadSetting();
+			if ( setting == null )
+			{
+				setting = new EliteICSetting();
+			}
 		}
 
 		/// <summary>

@@ -23,7 +23,12 @@ namespace PMS.Client.DoorLock.JSC
         /// </summary>
         public JSCDoorLock()
         {
+            // As in the settings dialog, a missing settings file gives a fresh object.
             setting = JSCSettingManager.GetInstance().LoadSetting();
+            if (setting == null)
+            {
+                setting = new JSCSetting();
+            }
         }
 
         /// <summary>
