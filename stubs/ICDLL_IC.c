@@ -15,14 +15,10 @@ int IssueCard(const char *cData, int cLoss)
     return card_save(CARD, cData) ? 4 : 0;
 }
 
-/* *cData is pointed at a new string, which the caller frees; 1: no card. */
-int ReadCard(char **cData, int *number)
+/* cData holds 256 characters with the closing 0; 1: no card. */
+int ReadCard(char *cData, int *number)
 {
-    char data[256];
-    if (!card_load(CARD, data, sizeof data))
-        return 1;
-    *cData = strdup(data);
-    return 0;
+    return card_load(CARD, cData, 256) ? 0 : 1;
 }
 
 int CancelCard(void)

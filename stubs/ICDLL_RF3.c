@@ -12,8 +12,8 @@ int IssueCard(const char *cData, const char *cGuest, const char *cOperator, int 
     return card_save(CARD, data) ? 4 : 0;
 }
 
-/* The strings are pointed at new ones, which the caller frees; 1: no card. */
-int ReadCard(char **cRoomno, char **cHolder, char **cOperator, double *checkIn, double *checkOut)
+/* Each string buffer holds 256 characters with the closing 0; 1: no card. */
+int ReadCard(char *cRoomno, char *cHolder, char *cOperator, double *checkIn, double *checkOut)
 {
     char data[1024];
     char *rest, *room, *holder, *operator;
@@ -25,9 +25,9 @@ int ReadCard(char **cRoomno, char **cHolder, char **cOperator, double *checkIn, 
     room = strsep(&rest, "\n");
     holder = strsep(&rest, "\n");
     operator = strsep(&rest, "\n");
-    *cRoomno = strdup(room ? room : "");
-    *cHolder = strdup(holder ? holder : "");
-    *cOperator = strdup(operator ? operator : "");
+    snprintf(cRoomno, 256, "%s", room ? room : "");
+    snprintf(cHolder, 256, "%s", holder ? holder : "");
+    snprintf(cOperator, 256, "%s", operator ? operator : "");
     return 0;
 }
 

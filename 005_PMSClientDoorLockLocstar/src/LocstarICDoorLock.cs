@@ -1,4 +1,5 @@
 using System;
+using System.Text;
 using System.Windows.Forms;
 
 namespace PMS.Client.DoorLock.Locstar
@@ -91,10 +92,10 @@ namespace PMS.Client.DoorLock.Locstar
 
         public bool ReadCard(out long cardNo)
         {
-            string outParam = "";
+            StringBuilder outParam = new StringBuilder(256);
             int number = 0;
             // outParam receives the card data, which GetCardNo then parses; number is not used.
-            int ret = LocstarICDoorLockDllImpl.ReadCard(ref outParam, ref number);
+            int ret = LocstarICDoorLockDllImpl.ReadCard(outParam, ref number);
             if (ret != 0)
             {
                 ShowReturnInfoDlg(ret);
@@ -104,7 +105,7 @@ namespace PMS.Client.DoorLock.Locstar
             else
             {
                 LocstarICDoorLockDllImpl._beep();
-                cardNo = this.GetCardNo(outParam);
+                cardNo = this.GetCardNo(outParam.ToString());
                 return true;
             }
         }

@@ -1,4 +1,5 @@
 using System.Runtime.InteropServices;
+using System.Text;
 
 namespace PMS.Client.DoorLock.Locstar
 {
@@ -17,8 +18,11 @@ namespace PMS.Client.DoorLock.Locstar
         [DllImport("ICDLL.dll")]
         public static extern int IssueCard(string cData, int cLoss);
 
+        /// <summary>
+        /// The card data is written into cData, a buffer of the caller's.
+        /// </summary>
         [DllImport("ICDLL.dll")]
-        public static extern int ReadCard(ref string cData, ref int number);
+        public static extern int ReadCard(StringBuilder cData, ref int number);
 
         [DllImport("ICDLL.dll")]
         public static extern int CancelCard();

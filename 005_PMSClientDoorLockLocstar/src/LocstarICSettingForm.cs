@@ -87,6 +87,7 @@ namespace PMS.Client.DoorLock.Locstar
             {
                 this.appFileTxt.Text = openFile.FileName;
             }
+            openFile.Dispose();
         }
     }
 }

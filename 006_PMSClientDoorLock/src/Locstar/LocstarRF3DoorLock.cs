@@ -1,4 +1,5 @@
 using System;
+using System.Text;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
@@ -42,12 +43,12 @@ namespace PMS.Client.DoorLock.Locstar
 
         public bool ReadCard(out long cardNo)
         {
-            string cRoomNo = "";
-            string cHolder = "";
-            string cOperator = "";
+            StringBuilder cRoomNo = new StringBuilder(256);
+            StringBuilder cHolder = new StringBuilder(256);
+            StringBuilder cOperator = new StringBuilder(256);
             DateTime checkIn = new DateTime();
             DateTime checkOut = new DateTime();
-            int iRet = LocstarRF3DoorLockDllImpl.ReadCard(ref cRoomNo, ref cHolder, ref cOperator, out checkIn, out checkOut);
+            int iRet = LocstarRF3DoorLockDllImpl.ReadCard(cRoomNo, cHolder, cOperator, out checkIn, out checkOut);
             if (iRet != 0)
             {
                 ShowReturnInfoDlg(iRet);
@@ -143,9 +144,12 @@ namespace PMS.Client.DoorLock.Locstar
         public static extern int IssueCard(string cData, string cGuest, string cOperator,
         int tLoss, DateTime cBgnDate, DateTime cEndDate);
 
+        /// <summary>
+        /// Room, holder and operator are written into buffers of the caller's.
+        /// </summary>
         [DllImport("ICDLL.dll")]
-        public static extern int ReadCard(ref string cRoomno, ref string cHolder,
-        ref string cOperator, out DateTime checkIn, out DateTime checkOut);
+        public static extern int ReadCard(StringBuilder cRoomno, StringBuilder cHolder,
+        StringBuilder cOperator, out DateTime checkIn, out DateTime checkOut);
 
         [DllImport("ICDLL.dll")]
         public static extern int CancelCard(string cOperator);
