@@ -41,16 +41,16 @@ namespace PMS.Client.DoorLock.JSC
             // is not in the list.
             portCmb.Text = portValue;
 
-            string pmsTypeValue = "";
-            int pmsType = setting.DoorlockType;
-            switch (pmsType)
+            string doorlockTypeValue = "";
+            int doorlockType = setting.DoorlockType;
+            switch (doorlockType)
             {
-                case 0: pmsTypeValue = "三磁道读写器"; break;
-                case 1: pmsTypeValue = "航天金卡通用读卡器"; break;
-                case 2: pmsTypeValue = "ORMON电动磁卡读写器"; break;
-                case 3: pmsTypeValue = "明华澳汉通用读写器"; break;
+                case 0: doorlockTypeValue = "三磁道读写器"; break;
+                case 1: doorlockTypeValue = "航天金卡通用读卡器"; break;
+                case 2: doorlockTypeValue = "ORMON电动磁卡读写器"; break;
+                case 3: doorlockTypeValue = "明华澳汉通用读写器"; break;
             }
-            doorlockTypeCmb.Text = pmsTypeValue;
+            doorlockTypeCmb.Text = doorlockTypeValue;
         }
 
         /// <summary>
@@ -80,15 +80,15 @@ namespace PMS.Client.DoorLock.JSC
 
             // Unlike the port, an unselected reader model is saved as -1, which the dialog shows
             // as empty when reopened.
-            int pmsTypeValue = -1;
+            int doorlockTypeValue = -1;
             switch (doorlockTypeCmb.Text)
             {
-                case "三磁道读写器": pmsTypeValue = 0; break;
-                case "航天金卡通用读卡器": pmsTypeValue = 1; break;
-                case "ORMON电动磁卡读写器": pmsTypeValue = 2; break;
-                case "明华澳汉通用读写器": pmsTypeValue = 3; break;
+                case "三磁道读写器": doorlockTypeValue = 0; break;
+                case "航天金卡通用读卡器": doorlockTypeValue = 1; break;
+                case "ORMON电动磁卡读写器": doorlockTypeValue = 2; break;
+                case "明华澳汉通用读写器": doorlockTypeValue = 3; break;
             }
-            setting.DoorlockType = pmsTypeValue;
+            setting.DoorlockType = doorlockTypeValue;
         }
 
         /// <summary>
