@@ -46,8 +46,8 @@ namespace PMS.Client.DoorLock.Locstar
             StringBuilder cRoomNo = new StringBuilder(256);
             StringBuilder cHolder = new StringBuilder(256);
             StringBuilder cOperator = new StringBuilder(256);
-            DateTime checkIn = new DateTime();
-            DateTime checkOut = new DateTime();
+            DateTime checkIn;
+            DateTime checkOut;
             int iRet = LocstarRF3DoorLockDllImpl.ReadCard(cRoomNo, cHolder, cOperator, out checkIn, out checkOut);
             if (iRet != 0)
             {
